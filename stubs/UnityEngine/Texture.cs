@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.Texture: a size, no pixels.
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        public int width { get; set; }
+
+        public int height { get; set; }
+    }
+}

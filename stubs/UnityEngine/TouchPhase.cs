@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.TouchPhase.
+namespace UnityEngine
+{
+    public enum TouchPhase
+    {
+        Began,
+        Moved
+    }
+}
