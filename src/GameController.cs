@@ -42,6 +42,7 @@ public class GameController : MonoBehaviour
 
     public void StartTimer()
     {
+        this.timer.StartTimer();
     }
 
     private void LoadCar()
