@@ -29,5 +29,6 @@ public class GarageGUIController : MonoBehaviour
 
     public void CarSelected(bool selected)
     {
+        this.selectBtn.SetActive(!selected);
     }
 }

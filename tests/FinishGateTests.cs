@@ -24,10 +24,7 @@ public class FinishGateTests : SceneTest
         this.timer = new GameObject("Timer", typeof(GUIText), typeof(Timer)).GetComponent<Timer>();
         new GameObject("YouWinLabel", typeof(GUIText)).GetComponent<GUIText>().enabled = false;
         new GameObject("NewCarLabel", typeof(GUIText)).GetComponent<GUIText>().enabled = false;
-        GameObject button = new GameObject("ButtonFinish", typeof(GUIText), typeof(ButtonFinish));
-        button.transform.position = new Vector3(0.5f, 0.1f, 0f);
-        button.GetComponent<GUIText>().text = "Next Level";
-        button.GetComponent<GUIText>().fontSize = 20;
+        TextButton<ButtonFinish>("ButtonFinish", "Next Level", 0.5f, 0.1f);
         new GameObject("Paused", typeof(Paused));
         GameObject checkpoints = new GameObject("Checkpoints");
         for (int id = 0; id < 3; id++)
@@ -74,8 +71,7 @@ public class FinishGateTests : SceneTest
         Assert.False(Label("YouWinLabel").enabled);
         Assert.False(Label("NewCarLabel").enabled);
 
-        Host.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(420f, 55f) });
-        Host.Step(0.1f);
+        Tap(420f, 55f);
         Assert.Equal("preview", Application.loadedLevelName);
     }
 

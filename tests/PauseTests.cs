@@ -11,12 +11,8 @@ public class PauseTests : SceneTest
     public void EscapePausesAndEscapeOrContinueResumes()
     {
         GameObject paused = new GameObject("Paused", typeof(Paused));
-        GameObject continueButton = new GameObject("Continue", typeof(GUIText), typeof(Continue));
+        GameObject continueButton = TextButton<Continue>("Continue", "Continue", 0.5f, 0.5f).gameObject;
         continueButton.transform.SetParent(paused.transform);
-        continueButton.transform.localPosition = new Vector3(0.5f, 0.5f, 0f);
-        GUIText label = continueButton.GetComponent<GUIText>();
-        label.text = "Continue";
-        label.fontSize = 20;
         GUITexture accelerator = new GameObject("CarAccelerator", typeof(GUITexture)).GetComponent<GUITexture>();
         GUITexture brake = new GameObject("CarBrakePedal", typeof(GUITexture)).GetComponent<GUITexture>();
         Host.Step(0.1f);
@@ -42,12 +38,12 @@ public class PauseTests : SceneTest
             if (round == 0)
             {
                 Host.SetKeyDown(KeyCode.Escape);
+                Host.Step(0.1f);
             }
             else
             {
-                Host.SetTouches(new Touch { phase = TouchPhase.Began, position = new Vector2(410f, 245f) });
+                Tap(410f, 245f);
             }
-            Host.Step(0.1f);
             AssertPaused(false);
         }
     }
