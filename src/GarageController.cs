@@ -8,6 +8,7 @@ public class GarageController : MonoBehaviour
 {
     public PlayerMoney money;
     public GameObject[] cars;
+    public int rewardForVideo;
 
     private int curCarIndex;
     private int selCarIndex;
@@ -147,6 +148,14 @@ public class GarageController : MonoBehaviour
         {
             this.guiController.CarSelected(false);
         }
+    }
+
+    /// <summary>
+    /// Reached through SendMessage from AdsManager when a reward video was watched.
+    /// </summary>
+    private void FreeCoinsReward()
+    {
+        this.money.AddMoney(this.rewardForVideo, true);
     }
 
     public void PlayerBuyCar()

@@ -69,4 +69,19 @@ public class PreviewSceneController : MonoBehaviour
     {
         Application.LoadLevel(this.levels[this.currentLevel]);
     }
+
+    /// <summary>
+    /// true cancels the pending load and false loads at once.
+    /// </summary>
+    public void WaitAds(bool wait)
+    {
+        if (wait)
+        {
+            CancelInvoke("LoadGame");
+        }
+        else
+        {
+            this.LoadGame();
+        }
+    }
 }

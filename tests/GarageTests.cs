@@ -21,7 +21,8 @@ public class GarageTests : SceneTest
     }
 
     /// <summary>
-    /// The garage scene: car 0 open, car 1 locked at 500, car 2 locked at 2000.
+    /// The garage scene: car 0 open, car 1 locked at 500, car 2 locked at 2000; a reward video
+    /// pays 100.
     /// </summary>
     public static void Build()
     {
@@ -33,6 +34,7 @@ public class GarageTests : SceneTest
         gui.lockIcon = new GameObject("LockIcon", typeof(RectTransform));
         GarageController garage = main.AddComponent<GarageController>();
         garage.money = new GameObject("Money", typeof(RectTransform), typeof(Text), typeof(PlayerMoney)).GetComponent<PlayerMoney>();
+        garage.rewardForVideo = 100;
         garage.cars = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
