@@ -21,7 +21,7 @@ namespace UnityEngine
             this.tag = "Untagged";
             this.activeSelf = true;
             this.transform = (Transform)this.AddComponent(components.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform));
-            foreach (Type type in components.Where(type => type != typeof(RectTransform)))
+            foreach (Type type in components.Where(type => !typeof(Transform).IsAssignableFrom(type)))
             {
                 this.AddComponent(type);
             }
