@@ -13,7 +13,6 @@ namespace UnityEngine
         public override string name
         {
             get { return this.gameObject.name; }
-            set { this.gameObject.name = value; }
         }
 
         public string tag
