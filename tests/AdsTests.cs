@@ -43,6 +43,7 @@ public class AdsTests : SceneTest
         Host.Register("menu", () => NewManager());
         this.ads = NewManager();
         this.ads.unityadsGameId = "12345";
+        this.ads.adcolonyZone = "zone";
         this.ads.autoLoadNextScene = true;
         this.ads.levelName = "menu";
         Host.Step(0.1f);
