@@ -39,7 +39,7 @@ public class Button1 : MonoBehaviour {
 	void ButtonClickState() {
 		// buttonPressed blocks repeat clicks until RestoreButtonState runs after clickDelay
 		// seconds.
-		if (guiText && !buttonPressed) {
+		if (guiText && guiText.enabled && !buttonPressed) {
 			GetComponent<AudioSource>().Play();
 			originFontSize = guiText.fontSize;
 			// The label shrinks to 95% while pressed, for example from 20 to 19.

@@ -120,6 +120,7 @@ public class MouseOrbitImproved : MonoBehaviour
                         {
                             this.distance -= Vector2.Distance(finger1.deltaPosition, finger2.deltaPosition) * this.pinchSpeed / 10;
                         }
+                        this.distance = Mathf.Clamp(this.distance, this.minDistance, this.maxDistance);
 
                         // lastDist starts at 0, so the first pinch always counts as spreading.
                         this.lastDist = this.curDist;
@@ -129,7 +130,7 @@ public class MouseOrbitImproved : MonoBehaviour
                 }
             }
 
-            // Only pitch is clamped to yMinLimit..yMaxLimit. Yaw grows freely.
+            // Of the angles only pitch is clamped, to yMinLimit..yMaxLimit. Yaw grows freely.
             this.y = ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
             Quaternion rotation = Quaternion.Euler(this.y, this.x, 0);
 

@@ -53,6 +53,8 @@ public class FinishGateTests : SceneTest
         Assert.Equal(new Vector3(5f, 0f, 5f), GameObject.Find("Multipurpose Camera Rig").transform.position);
         this.timer.SetTime(30f);
         this.timer.StartTimer();
+        Tap(420f, 55f);
+        Assert.NotEqual("preview", Application.loadedLevelName);
 
         RaceScene.Cross("Checkpoint0", "CarCollider");
         RaceScene.Cross("Checkpoint2", "CarCollider");

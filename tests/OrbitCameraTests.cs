@@ -48,13 +48,15 @@ public class OrbitCameraTests : SceneTest
     }
 
     [Fact]
-    public void PinchZoomsAndPitchStaysWithinItsLimits()
+    public void PinchZoomsWithinItsDistancesAndPitchStaysWithinItsLimits()
     {
         Drag(new Vector2(-5f, 0f), new Vector2(100f, 100f), new Vector2(200f, 100f));
-        Assert.Equal(2.5f, this.orbit.distance, 4);
-        Drag(new Vector2(5f, 0f), new Vector2(110f, 100f), new Vector2(190f, 100f));
         Assert.Equal(1.5f, this.orbit.distance, 4);
-        Assert.Equal(1.5f, Vector3.Distance(this.orbit.transform.position, this.orbit.target.position), 4);
+        Drag(new Vector2(5f, 0f), new Vector2(110f, 100f), new Vector2(190f, 100f));
+        Assert.Equal(0.5f, this.orbit.distance, 4);
+        Drag(new Vector2(5f, 0f), new Vector2(120f, 100f), new Vector2(180f, 100f));
+        Assert.Equal(0.5f, this.orbit.distance, 4);
+        Assert.Equal(0.5f, Vector3.Distance(this.orbit.transform.position, this.orbit.target.position), 4);
 
         Drag(new Vector2(0f, -100f), new Vector2(100f, 100f));
         Assert.Equal(80f, this.orbit.transform.eulerAngles.x, 3);
