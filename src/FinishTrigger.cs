@@ -55,6 +55,7 @@ public class FinishTrigger : MonoBehaviour {
 			// A missing timer or time at zero or below means a restart rather than a win.
 			if (timer && timer.GetTime()>0f) {
 				timer.SaveTime();
+				System.Array.Clear(checkpoint, 0, checkpoint.Length);
 				StartCoroutine("ShowWinLabels");
 				if (btnFinishT) {
 					btnFinishT.GetComponent<ButtonFinish>().SetState(State.Next);

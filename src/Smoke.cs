@@ -22,7 +22,7 @@ public class Smoke : MonoBehaviour
         // A new wait is scheduled only after a burst has started and cleared isWait.
         if (!this.isWait)
         {
-            this.nextEmitTime = Time.timeSinceLevelLoad + Random.Range(2f, 4f);
+            this.nextEmitTime = Mathf.Max(Time.timeSinceLevelLoad, this.stopEmitTime) + Random.Range(2f, 4f);
             this.isWait = true;
         }
 

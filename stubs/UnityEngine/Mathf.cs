@@ -19,5 +19,10 @@ namespace UnityEngine
         {
             return Math.Min(Math.Max(value, min), max);
         }
+
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
     }
 }
