@@ -68,15 +68,15 @@ public class GameController : MonoBehaviour
 
     public void CheckpointTriggered()
     {
-        int money = this.rewardForCheckpoint;
+        int reward = this.rewardForCheckpoint;
         if (!this.isPlayerFirst)
         {
             // While second, half the reward is paid, rounded down: 15 gives FloorToInt(7.5) = 7.
-            money = Mathf.FloorToInt(this.rewardForCheckpoint * 0.5f);
+            reward = Mathf.FloorToInt(this.rewardForCheckpoint * 0.5f);
         }
-        this.money.AddMoney(money, false);
+        this.money.AddMoney(reward, false);
 
-        this.guiCtrl.ShowFloatingMessage("+" + money);
+        this.guiCtrl.ShowFloatingMessage("+" + reward);
     }
 
     public void FinishLineTriggered()

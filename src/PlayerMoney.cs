@@ -7,14 +7,14 @@ using UnityEngine;
 public class PlayerMoney : MonoBehaviour
 {
     private int money;
-    private string clickSound = "coin_bay";
+    private string coinSound = "coin_bay";
     private string prefaceMoney = "money: ";
 
     private void Start()
     {
         // The AudioSource is added here, so AddMoney with sound needs Start to have run.
         this.gameObject.AddComponent<AudioSource>();
-        this.GetComponent<AudioSource>().clip = Resources.Load(this.clickSound) as AudioClip;
+        this.GetComponent<AudioSource>().clip = Resources.Load(this.coinSound) as AudioClip;
         this.GetComponent<AudioSource>().playOnAwake = false;
 
         LoadMoney();
@@ -22,38 +22,38 @@ public class PlayerMoney : MonoBehaviour
 
     private void LoadMoney()
     {
-        string field1 = null;
-        string field2 = null;
-        string field3 = Utilities.moneyVerifyField;
+        string storedHash = null;
+        string moneyHash = null;
+        string verifyField = Utilities.moneyVerifyField;
         if (PlayerPrefs.HasKey("money"))
         {
             this.money = PlayerPrefs.GetInt("money");
-            // The hash is only computed when a balance is stored. With no "money" key, field2
+            // The hash is only computed when a balance is stored. With no "money" key, moneyHash
             // stays null and no reset happens.
-            field2 = Utilities.Md5Sum(this.money + string.Empty);
+            moneyHash = Utilities.Md5Sum(this.money + string.Empty);
         }
 
-        if (PlayerPrefs.HasKey(field3))
+        if (PlayerPrefs.HasKey(verifyField))
         {
-            field1 = PlayerPrefs.GetString(field3);
+            storedHash = PlayerPrefs.GetString(verifyField);
         }
 
         // A missing or different stored hash sets the balance to 0 and rewrites both keys.
-        if (field2 != null && !field2.Equals(field1))
+        if (moneyHash != null && !moneyHash.Equals(storedHash))
         {
             this.money = 0;
             PlayerPrefs.SetInt("money", this.money);
-            PlayerPrefs.SetString(field3, Utilities.Md5Sum(this.money + string.Empty));
+            PlayerPrefs.SetString(verifyField, Utilities.Md5Sum(this.money + string.Empty));
         }
 
         if (this.guiText)
         {
-            this.guiText.text = this.prefaceMoney + string.Empty + money;
+            this.guiText.text = this.prefaceMoney + money;
         }
 
         if (this.GetComponent<UnityEngine.UI.Text>())
         {
-            this.GetComponent<UnityEngine.UI.Text>().text = this.prefaceMoney + string.Empty + money;
+            this.GetComponent<UnityEngine.UI.Text>().text = this.prefaceMoney + money;
         }
     }
 
@@ -72,12 +72,12 @@ public class PlayerMoney : MonoBehaviour
 
         if (this.guiText)
         {
-            this.guiText.text = this.prefaceMoney + string.Empty + money;
+            this.guiText.text = this.prefaceMoney + money;
         }
 
         if (this.GetComponent<UnityEngine.UI.Text>())
         {
-            this.GetComponent<UnityEngine.UI.Text>().text = this.prefaceMoney + string.Empty + money;
+            this.GetComponent<UnityEngine.UI.Text>().text = this.prefaceMoney + money;
         }
 
         if (sound)
