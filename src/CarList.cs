@@ -13,12 +13,11 @@ public class CarList : MonoBehaviour {
 	
 	
 	void Start () {
-		Transform helper = transform;
 		int counter = 0;
 		InitGO();
 		// The list is rebuilt from the children, replacing any list set in the inspector.
-		carList = new Transform[helper.childCount];
-		foreach (Transform child in helper) {
+		carList = new Transform[transform.childCount];
+		foreach (Transform child in transform) {
 			carList[counter++] = child;
 		}
 		

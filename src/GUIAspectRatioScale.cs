@@ -28,7 +28,7 @@ public class GUIAspectRatioScale : MonoBehaviour {
 	}
 	
 	private void SetScale() {
-		float ratio = (float)Screen.width/(float)Screen.height;
+		float ratio = (float)Screen.width/Screen.height;
 		// The y scale is multiplied by width/height so the shape stays the same on any screen.
 		transform.localScale = new Vector3(scaleOnRatio1.x, ratio*scaleOnRatio1.y, 1f);
 	}

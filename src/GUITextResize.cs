@@ -10,8 +10,7 @@ public class GUITextResize : MonoBehaviour {
 	void Awake() {
 		if (guiText) {
 			float scaleBy = guiText.fontSize/(float)basicHeight;
-			int newFontSize = Mathf.RoundToInt(Screen.height*scaleBy);
-			guiText.fontSize = newFontSize;
+			guiText.fontSize = Mathf.RoundToInt(Screen.height*scaleBy);
 		}
 	}
 }

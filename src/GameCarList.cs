@@ -13,7 +13,6 @@ public class GameCarList : MonoBehaviour {
 	
 	
 	void Start () {
-		Transform helper = transform;
 		int counter = 0;
 		// Get current player car
 		if (PlayerPrefs.HasKey("playerCar")) {
@@ -21,8 +20,8 @@ public class GameCarList : MonoBehaviour {
 		}
 		InitGO();
 
-		carList = new Transform[helper.childCount];
-		foreach (Transform child in helper) {
+		carList = new Transform[transform.childCount];
+		foreach (Transform child in transform) {
 			carList[counter++] = child;
 			// counter has already been incremented, so counter-1 is this child's index.
 			if (counter-1!=currentCar) {

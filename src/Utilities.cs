@@ -21,7 +21,7 @@ public class Utilities
     public static string Md5Sum(string strToEncrypt)
     {
         // The salt is appended after the value.
-        strToEncrypt = strToEncrypt + randomString + string.Empty;
+        strToEncrypt = strToEncrypt + randomString;
         System.Text.UTF8Encoding ue = new System.Text.UTF8Encoding();
         byte[] bytes = ue.GetBytes(strToEncrypt);
 
