@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// J12 ads: one AdsManager for the whole game, deciding which network shows at each location.
+/// Ads: one AdsManager for the whole game, deciding which network shows at each location.
 /// </summary>
 public class AdsTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J14 effects: messages that rise or grow and fade, spinners, smoke bursts.
+/// Effects: messages that rise or grow and fade, spinners, smoke bursts.
 /// </summary>
 public class EffectsTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J9 finish gate of the older race: GameCarList, CheckpointTrigger, FinishTrigger, ButtonFinish.
+/// Finish gate of the older race: GameCarList, CheckpointTrigger, FinishTrigger, ButtonFinish.
 /// </summary>
 public class FinishGateTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J2 garage: cars on show in turn, locked ones with their price, bought with the balance,
+/// Garage: cars on show in turn, locked ones with their price, bought with the balance,
 /// selected for the race.
 /// </summary>
 public class GarageTests : SceneTest

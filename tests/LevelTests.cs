@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J4 level select and J5 preview and loading.
+/// Level select, preview and loading.
 /// </summary>
 public class LevelTests : SceneTest
 {

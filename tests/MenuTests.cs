@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J1 main menu: its buttons load their scenes, show the options and open the store and group
+/// Main menu: its buttons load their scenes, show the options and open the store and group
 /// pages.
 /// </summary>
 public class MenuTests : SceneTest

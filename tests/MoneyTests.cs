@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J11 money: the balance on its text, stored with its salted MD5, reset when the hash is wrong.
+/// Money: the balance on its text, stored with its salted MD5, reset when the hash is wrong.
 /// </summary>
 public class MoneyTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J15 orbit camera: it turns about its target by itself, by a drag, and zooms by a pinch.
+/// Orbit camera: it turns about its target by itself, by a drag, and zooms by a pinch.
 /// </summary>
 public class OrbitCameraTests : SceneTest
 {

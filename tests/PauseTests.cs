@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J10 pause: Escape opens the pause menu 0.1 s later and stops time and sound; Escape or Continue
+/// Pause: Escape opens the pause menu 0.1 s later and stops time and sound; Escape or Continue
 /// closes it.
 /// </summary>
 public class PauseTests : SceneTest

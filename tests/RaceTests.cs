@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J6 race, J7 countdown and J8 race position, in the example's race scene.
+/// Race, countdown and race position, in the example's race scene.
 /// </summary>
 public class RaceTests : SceneTest
 {

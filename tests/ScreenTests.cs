@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J13 screen fitting: textures sized to the screen with their aspect kept, text scaled to the
+/// Screen fitting: textures sized to the screen with their aspect kept, text scaled to the
 /// screen height, a text hidden for a while.
 /// </summary>
 public class ScreenTests : SceneTest

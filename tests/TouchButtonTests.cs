@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J3 car picker with touch buttons and J16 store link button: GUIText buttons clicked by a touch
+/// Car picker with touch buttons and store link button: GUIText buttons clicked by a touch
 /// that begins inside them.
 /// </summary>
 public class TouchButtonTests : SceneTest
