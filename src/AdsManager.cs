@@ -35,7 +35,7 @@ public class AdsManager : MonoBehaviour {
 	/// its own fresh copy along with itself.
 	/// </summary>
 	private void Awake() {
-		// Instantiate Chartboost pefab
+		// Instantiate Chartboost prefab
 		GameObject cbGO = (GameObject) Instantiate(chartboostPrefab, Vector3.zero, Quaternion.identity);
 		cbGO.transform.parent = this.transform;
 		cbGO.name = "Chartboost";

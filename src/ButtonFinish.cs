@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Finish button: hidden until SetState is called by the finish trigger.
+/// </summary>
 public class ButtonFinish : Button1 {
 	
-	/// <summary>
-	/// Finish button: hidden until SetState is called by the finish trigger.
-	/// </summary>
 	private Transform pausedT;
 	
 	

@@ -28,7 +28,7 @@ public class MainMenuController : MonoBehaviour
     public void OnBtnRate()
     {
         // An empty bundle identifier only logs a message.
-        if (this.bundleIdentifier != string.Empty && !this.bundleIdentifier.Equals(string.Empty))
+        if (!this.bundleIdentifier.Equals(string.Empty))
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=" + this.bundleIdentifier);
         }
@@ -65,7 +65,7 @@ public class MainMenuController : MonoBehaviour
     public void OnBtnJoin()
     {
         // An empty link only logs a message.
-        if (this.socialGroupLink != string.Empty && !this.socialGroupLink.Equals(string.Empty))
+        if (!this.socialGroupLink.Equals(string.Empty))
         {
             Application.OpenURL(this.socialGroupLink);
         }
